@@ -4,7 +4,7 @@ using UnityEngine;
 /// The values are sent through the facade, so each one must stay unique and keep its number while
 /// senders and receivers rely on it.
 /// </summary>
-public sealed class Notifications {
+public sealed class NOTIF {
 
 		public const int SHOW_COUNTDOWN = 0;
 		public const int PLAY_SOUND = 1;

@@ -49,7 +49,7 @@ public class OverDlg : BasePopupUI {
 		// Coins are one per 100 points gained since the last game over, e.g. score 2350 after 1000
 		// gives 13. Any remainder below 100 is carried into the next payout.
 		int runScore = (GameUI.Instance.score - lastRunScore) / 100;
-		lastRunScore = GameUI.Instance.score;
+		lastRunScore += runScore * 100;
 		if(runScore > 0) {
 			GameUI.Instance.gold += runScore;
 			LocalDB.gold += runScore;

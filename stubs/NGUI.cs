@@ -1,0 +1,23 @@
+// Stand-in for NGUI: the label, the input field and the camera's last hit; example/ does the clicking.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour {
+	string shown;
+
+	public string text {
+		get { return shown; }
+		set {
+			shown = value;
+			Debug.Log ("label " + name + ": " + value);
+		}
+	}
+}
+
+public class UIInput : MonoBehaviour {
+	public string text;
+}
+
+public class UICamera : MonoBehaviour {
+	// The button last clicked.
+	public static RaycastHit lastHit;
+}
