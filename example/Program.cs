@@ -57,7 +57,8 @@ public static class Program {
 				popup.background = background;
 			}
 		}
-		Find<PauseDlg>().btns = new[] {"Continue", "Menu", "Restart"}.Select(b => Find<PauseDlg>().transform.Find(b)).ToList();
+		PauseDlg pause = Find<PauseDlg>();
+		pause.btns = new[] {"Continue", "Menu", "Restart"}.Select(b => pause.transform.Find(b)).ToList();
 		Find<MainMenu>().Call("Start");
 		new GameObject("GameUI").AddComponent<GameUI>();
 	}
@@ -101,7 +102,7 @@ public static class Program {
 		case "type":
 			// Selecting the field clears it, then the name is typed.
 			Find<OverDlg>().Call("OnStartEnter");
-			Find<OverDlg>().transform.Find("HighScorePanel/SubmitScore/EnterName").GetComponent<UIInput>().text += arg;
+			Find<OverDlg>().transform.Find("HighScorePanel/SubmitScore/EnterName").GetComponent<UIInput>().text = arg;
 			break;
 		}
 		var shown = Resources.FindObjectsOfTypeAll<BaseUI>().Where(s => s.gameObject.activeSelf).Select(s => s.name);

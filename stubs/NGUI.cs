@@ -17,7 +17,7 @@ public class UIInput : MonoBehaviour {
 	public string text;
 }
 
-public class UICamera : MonoBehaviour {
+public static class UICamera {
 	// The button last clicked.
 	public static RaycastHit lastHit;
 }
