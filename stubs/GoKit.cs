@@ -65,15 +65,18 @@ public static class Go {
 	public static void update (float seconds) {
 		foreach (GoTween t in tweens.ToArray ()) {
 			t.left -= seconds;
-			if (t.left > 0)
+			if(t.left > 0) {
 				continue;
+			}
 			tweens.Remove (t);
-			if (t.config.local)
+			if(t.config.local) {
 				t.target.localPosition = t.config.end;
-			else
+			}else {
 				t.target.position = t.config.end;
-			if (t.config.done != null)
+			}
+			if(t.config.done != null) {
 				t.config.done (t);
+			}
 		}
 	}
 }

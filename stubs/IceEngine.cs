@@ -20,8 +20,9 @@ namespace IceEngine.Patterns {
 
 		public void SendNotification (int name, object body = null) {
 			Debug.Log ("notification " + name + (body == null ? "" : " " + body));
-			foreach (IMediator m in mediators.ToArray ())
+			foreach (IMediator m in mediators.ToArray ()) {
 				m.HandleNotification (name, body);
+			}
 		}
 
 		// A mediator of a class already registered replaces the old one.

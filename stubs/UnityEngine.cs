@@ -28,12 +28,15 @@ namespace UnityEngine {
 			o.destroyed = true;
 			live.Remove (o);
 			GameObject go = o as GameObject;
-			if (go is null)
+			if(go is null) {
 				return;
-			foreach (Transform child in go.transform.children.ToArray ())
+			}
+			foreach (Transform child in go.transform.children.ToArray ()) {
 				DestroyImmediate (child.gameObject);
-			foreach (Component c in go.components)
+			}
+			foreach (Component c in go.components) {
 				DestroyImmediate (c);
+			}
 		}
 	}
 
@@ -63,8 +66,9 @@ namespace UnityEngine {
 		public bool activeInHierarchy { get { return on && (!transform.parent || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive (bool value) {
-			if (on == value)
+			if(on == value) {
 				return;
+			}
 			on = value;
 			SendMessage (value ? "OnEnable" : "OnDisable");
 		}
@@ -79,8 +83,9 @@ namespace UnityEngine {
 			c.gameObject = this;
 			components.Add (c);
 			c.Call ("Awake");
-			if (on)
+			if(on) {
 				c.Call ("OnEnable");
+			}
 			return c;
 		}
 
@@ -89,8 +94,9 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage (string method) {
-			foreach (Component c in components.ToArray ())
+			foreach (Component c in components.ToArray ()) {
 				c.Call (method);
+			}
 		}
 	}
 
@@ -106,7 +112,7 @@ namespace UnityEngine {
 		public void Call (string method) {
 			for (Type t = GetType (); t != typeof (Component); t = t.BaseType) {
 				MethodInfo m = t.GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-				if (m != null) {
+				if(m != null) {
 					m.Invoke (this, BindingFlags.DoNotWrapExceptions, null, null, null);
 					return;
 				}
@@ -132,11 +138,13 @@ namespace UnityEngine {
 		public Transform parent {
 			get { return p; }
 			set {
-				if (p)
+				if(p) {
 					p.children.Remove (this);
+				}
 				p = value;
-				if (p)
+				if(p) {
 					p.children.Add (this);
+				}
 			}
 		}
 

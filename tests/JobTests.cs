@@ -16,8 +16,9 @@ public class JobTests : IMediator {
 	StringWriter log = new StringWriter ();
 
 	public JobTests () {
-		foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject> ())
+		foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject> ()) {
 			UnityEngine.Object.DestroyImmediate (go);
+		}
 		Environment.SetEnvironmentVariable ("UNITY_DATA_PATH", Directory.CreateTempSubdirectory ().FullName);
 		Environment.SetEnvironmentVariable ("MORE_URL", URL);
 		Global.instance = null;
@@ -33,8 +34,9 @@ public class JobTests : IMediator {
 	}
 
 	static void Run (params string[] lines) {
-		foreach (string line in lines)
+		foreach (string line in lines) {
 			Program.Run (line);
+		}
 	}
 
 	static T Find<T> () where T : UnityEngine.Object {
@@ -195,8 +197,9 @@ public class JobTests : IMediator {
 	public void StoreKeepsGoldSoundAndBestScores () {
 		LocalDB.gold = 7;
 		LocalDB.soundOff = true;
-		for (int i = 0; i <= Global.MAX_RANK_SIZE; i++)
+		for (int i = 0; i <= Global.MAX_RANK_SIZE; i++) {
 			LocalDB.addScore ("p" + i, i * 8 % 21);
+		}
 		LocalDB.gold = 0;
 		Run ("enter");
 		Assert.Equal (7, LocalDB.gold);
