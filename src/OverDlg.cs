@@ -47,7 +47,8 @@ public class OverDlg : BasePopupUI {
 		overMenuPanel.Find("Free").gameObject.SetActive(true);
 		
 		// Coins are one per 100 points gained since the last game over, e.g. score 2350 after 1000
-		// gives 13. Any remainder below 100 is carried into the next payout.
+		// gives 13. Any remainder below 100 is carried into the next payout of the same run; Menu,
+		// Restart and back start the count again.
 		int runScore = (GameUI.Instance.score - lastRunScore) / 100;
 		lastRunScore += runScore * 100;
 		if(runScore > 0) {
@@ -93,6 +94,7 @@ public class OverDlg : BasePopupUI {
 		if(submit.active) {
 			HideSubmit();
 		}else {
+			lastRunScore = 0;
 			Facade.Instance.SendNotification (NOTIF.SHOW_MAIN);
 		}
 	}
@@ -108,10 +110,12 @@ public class OverDlg : BasePopupUI {
 		GameObject go = UICamera.lastHit.collider.gameObject;
 		switch (go.name) {
 		case "Menu":
+			lastRunScore = 0;
 			Hide ();
 			Facade.Instance.SendNotification (NOTIF.SHOW_SELECT_CAR);
 			break;
 		case "Restart":
+			lastRunScore = 0;
 			transform.gameObject.SetActive(false);
 			Facade.Instance.SendNotification (NOTIF.RESTART_GAME);
 			break;

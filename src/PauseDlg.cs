@@ -28,8 +28,8 @@ public class PauseDlg : BasePopupUI {
 		}	
 		
 		int i = 0;
-		Go.killAllTweensWithTarget(transform);
 		foreach (var item in btns) {
+			Go.killAllTweensWithTarget(item);
 			Vector3 pos = originPositions[i];
 			// Each button starts further left than the one before, e.g. i=0 at -1000, i=1 at
 			// -1500, and their tweens run 0.1 s longer per index.

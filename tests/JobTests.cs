@@ -179,9 +179,11 @@ public class JobTests : IMediator {
 	public void GameOverPaysRevivesAndStoresNames () {
 		Run ("gameover 1000", "frame", "gameover 2350");
 		Assert.Equal (23, LocalDB.gold);
+		Run ("frame", "click OverDlg WatchAdDlg/Cancel", "frame", "click OverDlg OverMenuPanel/Restart", "gameover 1100");
+		Assert.Equal (34, LocalDB.gold);
 		Run ("frame", "gameover 2400", "frame", "click OverDlg WatchAdDlg/Cancel", "frame", "click OverDlg OverMenuPanel/Free", "click OverDlg OverMenuPanel/Free");
-		Assert.Equal (524, LocalDB.gold);
-		Assert.Equal (524, GameUI.Instance.gold);
+		Assert.Equal (547, LocalDB.gold);
+		Assert.Equal (547, GameUI.Instance.gold);
 
 		string submit = "click OverDlg HighScorePanel/HighScore/Submit", yes = "click OverDlg HighScorePanel/SubmitScore/Yes";
 		Run (submit, "frame", "type Bob", yes, "frame", submit, "frame", yes, "frame", submit, "frame", "type", yes);
