@@ -10,7 +10,7 @@ public class MainMenu : BaseUI {
 	/// </summary>
 	static bool firstEnter = true;
 	void Awake () {
-		Application.targetFrameRate = 30;		
+		Application.targetFrameRate = Global.FRAME_RATE;		
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;	
 		Application.runInBackground = false;
 	}

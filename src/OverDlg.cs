@@ -133,13 +133,13 @@ public class OverDlg : BasePopupUI {
 			// and Show re-enables the button.
 			Global.getFreeCoin(()=> {
 					go.SetActive(false);
-					LocalDB.gold += 500;
+					LocalDB.gold += Global.FREE_COIN_NUM;
 					LocalDB.save();
 					
-					GameUI.Instance.gold += 500;
+					GameUI.Instance.gold += Global.FREE_COIN_NUM;
 					high.trans.FindChild("Gold").GetComponent<UILabel>().text = GameUI.Instance.gold.ToString();
 						
-					UnityFacade.instance.toast("You have got $" + 500 + ".");	
+					UnityFacade.instance.toast("You have got $" + Global.FREE_COIN_NUM + ".");	
 			});
 			break;
 		case "Video":
@@ -175,7 +175,7 @@ public class OverDlg : BasePopupUI {
 		HideSubmit();
 		string name = submit.name;
 		// The placeholder text, an empty name or a null name is stored as "Player1".
-		LocalDB.addScore((name == "ENTER NAME" || name == string.Empty || name == null) ? "Player1" : name , GameUI.Instance.score);
+		LocalDB.addScore((name == "ENTER NAME" || name == string.Empty || name == null) ? Global.DEFAULT_PLAYER_NAME : name , GameUI.Instance.score);
 	}
 	
 }
