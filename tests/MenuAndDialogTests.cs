@@ -7,15 +7,15 @@ using IceEngine.Patterns;
 using UnityEngine;
 using Xunit;
 
-// One test a job, run through example/'s scene and events. The engine's state is static, so the
+// Each screen's work, run through example/'s scene and events. The engine's state is static, so the
 // tests run one at a time in this one class, each on a fresh scene with a data folder of its own.
-public class JobTests : IMediator {
+public class MenuAndDialogTests : IMediator {
 
 	const string URL = "http://more.test/games";
 	List<int> sent = new List<int> ();
 	StringWriter log = new StringWriter ();
 
-	public JobTests () {
+	public MenuAndDialogTests () {
 		foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject> ()) {
 			UnityEngine.Object.DestroyImmediate (go);
 		}
